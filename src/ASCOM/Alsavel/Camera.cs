@@ -1,0 +1,7 @@
+namespace ASCOM.Alsavel
+{
+    public class Camera
+    {
+        public Camera(int index, string driverId, string driverDesc) { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ASCOM.Alsavel
+{
+    public class FilterWheel
+    {
+        public FilterWheel(int index, string driverId, string driverDesc) { }
+    }
+}
