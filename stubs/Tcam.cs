@@ -121,13 +121,13 @@ internal partial class Tcam
     readonly DeviceV2 dev_;
     state s_;
 
-    Tcam(DeviceV2 dev)
+    Tcam(DeviceV2 dev, int n)
     {
         dev_ = dev;
         lock (states_)
         {
             if (!states_.TryGetValue(dev.id, out s_))
-                states_[dev.id] = s_ = newstate(dev.model.flag, states_.Count);
+                states_[dev.id] = s_ = newstate(dev.model.flag, n);
         }
     }
 
@@ -171,9 +171,9 @@ internal partial class Tcam
     /// </summary>
     public static Tcam Open(string id)
     {
-        foreach (var dev in devices_)
-            if (dev.id == id)
-                return new Tcam(dev);
+        for (int n = 0; n < devices_.Length; ++n)
+            if (devices_[n].id == id)
+                return new Tcam(devices_[n], n);
         return null;
     }
 

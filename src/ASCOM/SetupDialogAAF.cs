@@ -154,14 +154,14 @@ namespace ASCOM
 
             try
             {
-                aaf_.AAF(Tcam.eAAF.AAF_GETBACKLASH, 0, out val);
-                numericBacklash.Value = (decimal)val;
-
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, 16, out val);
                 numericBacklash.Minimum = (decimal)val;
 
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 16, out val);
                 numericBacklash.Maximum = (decimal)val;
+
+                aaf_.AAF(Tcam.eAAF.AAF_GETBACKLASH, 0, out val);
+                numericBacklash.Value = (decimal)val;
             }
             catch { }
 
