@@ -349,6 +349,14 @@ internal partial class Tcam
         return true;
     }
 
+    public bool get_Gain(out ushort gain)
+    {
+        gain = 0;
+        if (s_ == null) return false;
+        gain = s_.gain;
+        return true;
+    }
+
     /// <summary>
     /// Selects an entry of the model's res.
     /// </summary>
@@ -356,6 +364,14 @@ internal partial class Tcam
     {
         if (s_ == null || index >= dev_.model.preview) return false;
         s_.esize = index;
+        return true;
+    }
+
+    public bool get_eSize(out uint index)
+    {
+        index = 0;
+        if (s_ == null) return false;
+        index = s_.esize;
         return true;
     }
 
