@@ -379,7 +379,7 @@ internal partial class Tcam
     /// The size of the frames to come: the selected resolution, then OPTION_BINNING's software
     /// bin, rounded down to even.
     /// </summary>
-    public bool get_Size(out int width, out int height)
+    bool size(out int width, out int height)
     {
         width = height = 0;
         if (s_ == null || dev_.model.preview == 0) return false;
@@ -413,7 +413,7 @@ internal partial class Tcam
     /// </summary>
     public ushort[] PullImage(out int width, out int height)
     {
-        if (!get_Size(out width, out height) || s_.triggered == null
+        if (!size(out width, out height) || s_.triggered == null
             || (DateTime.UtcNow - s_.triggered.Value).TotalMilliseconds * 1000 < s_.expotime)
             return null;
         s_.triggered = null;

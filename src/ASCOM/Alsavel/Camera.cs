@@ -116,15 +116,35 @@ namespace ASCOM.Alsavel
         public int MaxADU { get { checkConnected(); return 65535; } }
 
         /// <summary>
+        /// The resolution and the software bin that the device is set to.
+        /// </summary>
+        private void binning(out uint res, out int digital)
+        {
+            checkConnected().get_eSize(out res);
+            cam_.get_Option(Tcam.eOPTION.OPTION_BINNING, out digital);
+        }
+
+        /// <summary>
         /// A bin the model has as a resolution is done in hardware, any other in software.
         /// </summary>
         private short getbin()
         {
             uint res;
             int digital;
-            checkConnected().get_eSize(out res);
-            cam_.get_Option(Tcam.eOPTION.OPTION_BINNING, out digital);
+            binning(out res, out digital);
             return BinUtil.Res2Bin(model_, res, digital);
+        }
+
+        /// <summary>
+        /// The binned frame: the resolution in use, binned in software and rounded down to even.
+        /// </summary>
+        private void framesize(out int w, out int h)
+        {
+            uint res;
+            int digital;
+            binning(out res, out digital);
+            w = BinUtil.Binning((int)model_.res[res].width, digital);
+            h = BinUtil.Binning((int)model_.res[res].height, digital);
         }
 
         /// <summary>
@@ -142,7 +162,7 @@ namespace ASCOM.Alsavel
             cam_.put_eSize(res);
             cam_.put_Option(Tcam.eOPTION.OPTION_BINNING, digital);
             startx_ = starty_ = 0;
-            cam_.get_Size(out numx_, out numy_);
+            framesize(out numx_, out numy_);
         }
 
         public short BinX { get { return getbin(); } set { setbin(value, "BinX"); } }
@@ -170,7 +190,7 @@ namespace ASCOM.Alsavel
             if (Duration < min || Duration > max)
                 throw new InvalidValueException("StartExposure", Duration.ToString(), min + " to " + max);
             int w, h;
-            cam_.get_Size(out w, out h);
+            framesize(out w, out h);
             if (startx_ < 0 || starty_ < 0 || numx_ < 1 || numy_ < 1 || startx_ + numx_ > w || starty_ + numy_ > h)
                 throw new InvalidValueException("StartExposure", string.Format("{0}x{1} at {2},{3}", numx_, numy_, startx_, starty_), w + "x" + h);
             cam_.put_ExpoTime((uint)Math.Round(Duration * 1e6));
