@@ -7,10 +7,10 @@ using System.Collections.Generic;
 
 internal partial class Tcam
 {
-    public const ulong FLAG_MONO = 0x10;
-    public const ulong FLAG_TEC = 0x80;
-    public const ulong FLAG_FILTERWHEEL = 0x1000000;
-    public const ulong FLAG_AUTOFOCUSER = 0x2000000;
+    public const ulong FLAG_MONO = 0x1;
+    public const ulong FLAG_TEC = 0x2;
+    public const ulong FLAG_FILTERWHEEL = 0x4;
+    public const ulong FLAG_AUTOFOCUSER = 0x8;
 
     /// <summary>
     /// Set together with a slot in OPTION_FILTERWHEEL_POSITION, the wheel turns the shorter way
@@ -42,30 +42,32 @@ internal partial class Tcam
     }
 
     /// <summary>
-    /// A set code is its get code less one; AAF_RANGEMIN and AAF_RANGEMAX take a get code.
+    /// The get codes 10, 12, 16 and 28 are the ones SetupDialogAAF asks AAF_RANGEMIN and
+    /// AAF_RANGEMAX about; the other codes are numbered in order from 29. A set code is its get
+    /// code less one; AAF_RANGEMIN and AAF_RANGEMAX take a get code.
     /// </summary>
     public enum eAAF : int
     {
-        AAF_SETPOSITION = 1,
-        AAF_GETPOSITION = 2,
-        AAF_SETZERO = 3,
-        AAF_SETDIRECTION = 5,
-        AAF_GETDIRECTION = 6,
+        AAF_SETPOSITION = 29,
+        AAF_GETPOSITION = 30,
+        AAF_SETZERO = 31,
+        AAF_SETDIRECTION = 32,
+        AAF_GETDIRECTION = 33,
         AAF_SETFINE = 9,
         AAF_GETFINE = 10,
         AAF_SETCOARSE = 11,
         AAF_GETCOARSE = 12,
-        AAF_SETBUZZER = 13,
-        AAF_GETBUZZER = 14,
+        AAF_SETBUZZER = 34,
+        AAF_GETBUZZER = 35,
         AAF_SETBACKLASH = 15,
         AAF_GETBACKLASH = 16,
-        AAF_GETTEMP = 18,   // tenths of a degree
-        AAF_ISMOVING = 19,
-        AAF_HALT = 20,
+        AAF_GETTEMP = 36,   // tenths of a degree
+        AAF_ISMOVING = 37,
+        AAF_HALT = 38,
         AAF_SETMAXSTEP = 27,
         AAF_GETMAXSTEP = 28,
-        AAF_RANGEMIN = 0xfd,
-        AAF_RANGEMAX = 0xfe
+        AAF_RANGEMIN = 39,
+        AAF_RANGEMAX = 40
     }
 
     const int AAF_RATE = 2000;          // steps a second
