@@ -59,7 +59,7 @@ public class FocuserTests
                 click(dlg, "OnCoarseRight");
                 click(dlg, "OnHalt");
                 click(dlg, "OnTimer1");
-                Assert.Equal("19.5", control<Label>(dlg, "label3").Text);
+                Assert.Equal(String.Format("{0:F1}", 19.5), control<Label>(dlg, "label3").Text);
                 dlg.Close();
             }
 
