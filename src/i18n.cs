@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Xml;
 using System.Collections.Generic;
@@ -50,9 +51,9 @@ internal class i18n
     /// </summary>
     public string fromid(string id)
     {
-        string str;
+        string str = null;
         if (local_ != null && local_.TryGetValue(id, out str)) return str;
-        en_.TryGetValue(id, out str);
+        if (en_ != null) en_.TryGetValue(id, out str);
         return str;
     }
 
@@ -61,7 +62,8 @@ internal class i18n
         XmlDocument doc = new XmlDocument();
         // Disables external entity and DTD resolution while the embedded file is loaded.
         doc.XmlResolver = null;
-        doc.Load(Assembly.GetExecutingAssembly().GetManifestResourceStream(filename));
+        using (Stream st = Assembly.GetExecutingAssembly().GetManifestResourceStream(filename))
+            doc.Load(st);
         XmlNode nd = doc.SelectSingleNode("i18n");
         if (nd == null) return false;
 
@@ -71,9 +73,10 @@ internal class i18n
         for (int i = 0; i < l.Count; ++i)
         {
             XmlAttributeCollection al = (l.Item(i)).Attributes;
-            // Elements need at least two attributes; only entries whose id and val are both
-            // non-empty are added. A repeated id makes Add throw.
-            if (al.Count >= 2)
+            // Elements need at least two attributes; a comment or text node has none (null) and
+            // is skipped. Only entries whose id and val are both non-empty are added. A repeated
+            // id makes Add throw.
+            if (al != null && al.Count >= 2)
             {
                 XmlAttribute xidid = al["id"];
                 if (xidid != null && xidid.Value.Length > 0)

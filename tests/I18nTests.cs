@@ -12,7 +12,8 @@ public class I18nTests
         var read = new HashSet<string>();
         try
         {
-            // A missing file throws, and one with no entries leaves the dialogs in English.
+            // A missing file throws, and one with no entries leaves the dialogs in English. enu.xml,
+            // read first each time, holds a comment among its entries, which is skipped.
             foreach (var culture in CultureInfo.GetCultures(CultureTypes.AllCultures))
             {
                 Thread.CurrentThread.CurrentUICulture = culture;
