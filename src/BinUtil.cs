@@ -93,7 +93,7 @@ internal static class BinUtil
                     && (max_w / cur_width) == bin
                     && (max_h / cur_height) == bin)
                 {
-                    res = (uint)i;
+                    res = i;
                     break;
                 }
             }

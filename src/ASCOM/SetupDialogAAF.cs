@@ -22,7 +22,7 @@ namespace ASCOM
             aafid_ = aafid;
             // True when the caller passed in an open device, which this dialog must neither
             // replace nor close.
-            isconnected_ = (aaf_ != null) ? true : false;
+            isconnected_ = aaf_ != null;
 
             InitializeComponent();
                        
@@ -130,38 +130,38 @@ namespace ASCOM
             try
             {
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, 28, out val);
-                numericMaxstep.Minimum = (decimal)val;
+                numericMaxstep.Minimum = val;
 
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 28, out val);
-                numericMaxstep.Maximum = (decimal)val;
+                numericMaxstep.Maximum = val;
 
                 // The goto and current position boxes share the upper bound of the max-step range.
-                numericGotoPosition.Maximum = (decimal)val;
-                numericCurrentPosition.Maximum = (decimal)val;
+                numericGotoPosition.Maximum = val;
+                numericCurrentPosition.Maximum = val;
                         
                 aaf_.AAF(Tcam.eAAF.AAF_GETMAXSTEP, 0, out val);
-                numericMaxstep.Value = (decimal)val;
+                numericMaxstep.Value = val;
             }
             catch (Exception) { }
 
             try
             {
                 aaf_.AAF(Tcam.eAAF.AAF_GETPOSITION, 0, out val);
-                numericGotoPosition.Value = (decimal)val;
-                numericCurrentPosition.Value = (decimal)val;
+                numericGotoPosition.Value = val;
+                numericCurrentPosition.Value = val;
             }
             catch (Exception) { }
 
             try
             {
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, 16, out val);
-                numericBacklash.Minimum = (decimal)val;
+                numericBacklash.Minimum = val;
 
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 16, out val);
-                numericBacklash.Maximum = (decimal)val;
+                numericBacklash.Maximum = val;
 
                 aaf_.AAF(Tcam.eAAF.AAF_GETBACKLASH, 0, out val);
-                numericBacklash.Value = (decimal)val;
+                numericBacklash.Value = val;
             }
             catch { }
 
@@ -169,26 +169,26 @@ namespace ASCOM
             try
             {
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, 12, out val);
-                numericCoarse.Minimum = (decimal)val;
+                numericCoarse.Minimum = val;
 
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 12, out val);
-                numericCoarse.Maximum = (decimal)val;
+                numericCoarse.Maximum = val;
                        
                 aaf_.AAF(Tcam.eAAF.AAF_GETCOARSE, 0, out val);
-                numericCoarse.Value = (decimal)val;
+                numericCoarse.Value = val;
             }
             catch (Exception) { }
 
             try
             {
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, 10, out val);
-                numericFine.Minimum = (decimal)val;
+                numericFine.Minimum = val;
 
                 aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 10, out val);
-                numericFine.Maximum = (decimal)val;
+                numericFine.Maximum = val;
                 
                 aaf_.AAF(Tcam.eAAF.AAF_GETFINE, 0, out val);
-                numericFine.Value = (decimal)val;
+                numericFine.Value = val;
             }
             catch (Exception) { }
 
@@ -258,9 +258,9 @@ namespace ASCOM
             // bound.
             aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 28, out val);
 
-            numericMaxstep.Maximum = (decimal)val;
-            numericGotoPosition.Maximum = (decimal)val;
-            numericCurrentPosition.Maximum = (decimal)val;          
+            numericMaxstep.Maximum = val;
+            numericGotoPosition.Maximum = val;
+            numericCurrentPosition.Maximum = val;          
         }
 
         void OnSetBacklash(object sender, EventArgs e)
@@ -296,8 +296,8 @@ namespace ASCOM
             {
                 // NumericUpDown.Value throws when set outside Minimum..Maximum. A reading beyond
                 // the current range is skipped, and the box keeps its last value.
-                if ((decimal)pos <= numericCurrentPosition.Maximum && (decimal)pos >= numericCurrentPosition.Minimum)
-                    numericCurrentPosition.Value = (decimal)pos;
+                if (pos <= numericCurrentPosition.Maximum && pos >= numericCurrentPosition.Minimum)
+                    numericCurrentPosition.Value = pos;
             }
 
             int temp;
