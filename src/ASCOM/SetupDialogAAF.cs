@@ -129,10 +129,10 @@ namespace ASCOM
             // the range throws.
             try
             {
-                aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, 28, out val);
+                aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, (int)Tcam.eAAF.AAF_GETMAXSTEP, out val);
                 numericMaxstep.Minimum = val;
 
-                aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 28, out val);
+                aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, (int)Tcam.eAAF.AAF_GETMAXSTEP, out val);
                 numericMaxstep.Maximum = val;
 
                 // The goto and current position boxes share the upper bound of the max-step range.
@@ -154,10 +154,10 @@ namespace ASCOM
 
             try
             {
-                aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, 16, out val);
+                aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, (int)Tcam.eAAF.AAF_GETBACKLASH, out val);
                 numericBacklash.Minimum = val;
 
-                aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 16, out val);
+                aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, (int)Tcam.eAAF.AAF_GETBACKLASH, out val);
                 numericBacklash.Maximum = val;
 
                 aaf_.AAF(Tcam.eAAF.AAF_GETBACKLASH, 0, out val);
@@ -168,10 +168,10 @@ namespace ASCOM
 
             try
             {
-                aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, 12, out val);
+                aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, (int)Tcam.eAAF.AAF_GETCOARSE, out val);
                 numericCoarse.Minimum = val;
 
-                aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 12, out val);
+                aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, (int)Tcam.eAAF.AAF_GETCOARSE, out val);
                 numericCoarse.Maximum = val;
                        
                 aaf_.AAF(Tcam.eAAF.AAF_GETCOARSE, 0, out val);
@@ -181,10 +181,10 @@ namespace ASCOM
 
             try
             {
-                aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, 10, out val);
+                aaf_.AAF(Tcam.eAAF.AAF_RANGEMIN, (int)Tcam.eAAF.AAF_GETFINE, out val);
                 numericFine.Minimum = val;
 
-                aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 10, out val);
+                aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, (int)Tcam.eAAF.AAF_GETFINE, out val);
                 numericFine.Maximum = val;
                 
                 aaf_.AAF(Tcam.eAAF.AAF_GETFINE, 0, out val);
@@ -256,7 +256,7 @@ namespace ASCOM
 
             // The range is read back after max steps change, so the position boxes follow the new
             // bound.
-            aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, 28, out val);
+            aaf_.AAF(Tcam.eAAF.AAF_RANGEMAX, (int)Tcam.eAAF.AAF_GETMAXSTEP, out val);
 
             numericMaxstep.Maximum = val;
             numericGotoPosition.Maximum = val;
